@@ -28,7 +28,7 @@ public class en_moving : MonoBehaviour {
 			if(loop){
 				langkah=-1;
 			}else{
-			Destroy(gameObject);}
+			Destroy(gameObject); yield break;}
 		}
 			langkah++;
 		if(!isded){
