@@ -197,7 +197,7 @@ namespace UnityEngine
 
 	public class Camera : Component
 	{
-		public float orthographicSize = 5;
+		float orthographicSize = 5;
 
 		public static Camera main {
 			get { return GameObject.FindGameObjectWithTag ("MainCamera")?.GetComponent<Camera> (); }
