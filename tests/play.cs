@@ -12,6 +12,10 @@ public class play {
 		PlayerPrefs.file = Path.GetTempFileName ();
 	}
 
+	public play () {
+		File.Delete (PlayerPrefs.file);
+	}
+
 	protected static void load (string scene, float detik = 120) {
 		Engine.quit = false;
 		Time.timeScale = 1;

@@ -16,6 +16,9 @@ public class rules : play {
 		Scoring.score = 40 + mode;
 		find<timeout> ("timer").savehiscore ();
 		Assert.Equal (40 + mode, PlayerPrefs.GetInt ("hiscore" + mode));
+		Scoring.score = mode;
+		find<timeout> ("timer").savehiscore ();
+		Assert.Equal (40 + mode, PlayerPrefs.GetInt ("hiscore" + mode));
 	}
 
 	[Fact]
@@ -29,6 +32,17 @@ public class rules : play {
 		Assert.Equal (new double[] { 180, 228 }, angles ());
 		guns [0].tembak ();
 		Assert.Equal (new double[] { 180, 200, 228, 228, 256, 284, 312 }, angles ());
+	}
+
+	[Fact]
+	public void en_shoot2_started_again_keeps_one_loop () {
+		wavegenerator gene = calm ();
+		en_shoot2 gun = ((Transform)Object.Instantiate (gene.bosses [0], new Vector3 (), Quaternion.identity)).GetComponent<en_boss1> ().guns [0];
+		gun.tembak ();
+		gun.stoptembak ();
+		gun.tembak ();
+		start.run (0.6f);
+		Assert.Equal (15, count ("enpeluru"));
 	}
 
 	[Fact]

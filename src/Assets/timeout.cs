@@ -46,13 +46,13 @@ public class timeout : MonoBehaviour {
 
 	public void savehiscore()
 	{
-		if(mode==1){
+		if(mode==1 && Scoring.score>PlayerPrefs.GetInt("hiscore1")){
 			PlayerPrefs.SetInt("hiscore1",Scoring.score);
 		}
-		if(mode==2){
+		if(mode==2 && Scoring.score>PlayerPrefs.GetInt("hiscore2")){
 			PlayerPrefs.SetInt("hiscore2",Scoring.score);
 		}
-		if(mode==3){
+		if(mode==3 && Scoring.score>PlayerPrefs.GetInt("hiscore3")){
 			PlayerPrefs.SetInt("hiscore3",Scoring.score);
 		}
 	}

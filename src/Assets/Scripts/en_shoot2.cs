@@ -25,6 +25,7 @@ public class en_shoot2 : MonoBehaviour
 	}
 	public void stoptembak(){
 		mulai=false;
+		StopAllCoroutines ();
 	}
 		IEnumerator shoot ()
 		{
