@@ -39,7 +39,7 @@ public class playershoot : MonoBehaviour {
 		lvl = 1;
 	}
 
-	IEnumerator waait(float t)
+	IEnumerator reload(float t)
 	{
 		yield return new WaitForSeconds (t);
 		canshoot = true;
@@ -58,7 +58,7 @@ public class playershoot : MonoBehaviour {
 	void Update () {
 		if (canshoot && !ded) {
 			canshoot=false;
-			StartCoroutine(waait(delay));
+			StartCoroutine(reload(delay));
 			int jml = guns.Length;
 			if (lvl == 1) {
 				jml = 2;

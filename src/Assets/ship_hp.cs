@@ -38,7 +38,7 @@ public class ship_hp : MonoBehaviour {
 					timer.savehiscore ();
 				}
 				inv = true;
-				StartCoroutine (zz ());
+				StartCoroutine (endinv ());
 				Color c = mysprite.color;
 				c.a=0.5f;
 				mysprite.color = c;
@@ -77,7 +77,7 @@ public class ship_hp : MonoBehaviour {
 		inv = b;
 	}
 
-	IEnumerator zz()
+	IEnumerator endinv()
 	{
 		yield return new WaitForSeconds(delay);
 		inv = false;

@@ -17,7 +17,7 @@ public class timeout : MonoBehaviour {
 	void Start () {
 		tex = GetComponent<TextMesh> ();
 		if (detik > 0) {
-			StartCoroutine(wai());
+			StartCoroutine(timeup());
 		}
 		if (detik == 120) {
 			mode=1;
@@ -30,7 +30,7 @@ public class timeout : MonoBehaviour {
 		}
 	}
 
-	IEnumerator wai()
+	IEnumerator timeup()
 	{
 		yield return new WaitForSeconds (detik);
 		ship.makeinv (true);

@@ -10,16 +10,16 @@ public class wavecontrol : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		ObjectPoolExtensions.CreatePool<Transform> (myunit);
-		StartCoroutine(woo ());
+		StartCoroutine(spawnunit ());
 	}
 
-	IEnumerator woo()
+	IEnumerator spawnunit()
 	{
 		ObjectPoolExtensions.Spawn<Transform>(myunit,transform.position);
 		yield return new WaitForSeconds (delay);
 		jml--;
 		if (jml > 0) {
-			StartCoroutine (woo ());
+			StartCoroutine (spawnunit ());
 		} else {
 			Destroy(gameObject);
 		}

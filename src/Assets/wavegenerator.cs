@@ -20,12 +20,12 @@ public class wavegenerator : MonoBehaviour {
 		{
 			ObjectPoolExtensions.CreatePool<Transform> (tr);
 		}
-		StartCoroutine (foo1());
+		StartCoroutine (spawnwave());
 		StartCoroutine (modedelay (delay1));
 		StartCoroutine (bosdelay (delayboss));
 	}
 
-	IEnumerator foo1()
+	IEnumerator spawnwave()
 	{
 		Transform go = waves[Random.Range(0,waves.Length)];
 		Instantiate(go);
@@ -35,7 +35,7 @@ public class wavegenerator : MonoBehaviour {
 		gantimode ();
 	}
 
-	IEnumerator foo2()
+	IEnumerator spawnshooter()
 	{
 		Transform go = shooters[Random.Range(0,shooters.Length)];
 		ObjectPoolExtensions.Spawn<Transform>(go);
@@ -74,9 +74,9 @@ public class wavegenerator : MonoBehaviour {
 	void gantimode()
 	{
 		if (curmode == "wave") {
-			StartCoroutine(foo1());
+			StartCoroutine(spawnwave());
 		} else if (curmode == "shooter") {
-			StartCoroutine(foo2());
+			StartCoroutine(spawnshooter());
 		}
 	}
 
@@ -88,11 +88,11 @@ public class wavegenerator : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (curmode == "boss") {
-			GameObject[] rayman = GameObject.FindGameObjectsWithTag("enemy");
-			if(rayman.Length == 0)
+			GameObject[] enemies = GameObject.FindGameObjectsWithTag("enemy");
+			if(enemies.Length == 0)
 			{
 				curmode = "wave";
-				StartCoroutine(foo1());
+				StartCoroutine(spawnwave());
 				StartCoroutine (modedelay (Random.Range (1, delay1)));
 				StartCoroutine (bosdelay (delayboss));
 			}

@@ -18,7 +18,7 @@ public class en_atak : MonoBehaviour {
 
 		}
 	void atak(){
-		StartCoroutine (woo());
+		StartCoroutine (endatak());
 		StartCoroutine (shot ());
 		TweenParms pr = new TweenParms ().Prop ("angle",angle+angleto).Loops (looptime, LoopType.Yoyo);
 		HOTween.To (this, movetime, pr);
@@ -34,7 +34,7 @@ public class en_atak : MonoBehaviour {
 		yield return new WaitForSeconds(delay);
 		StartCoroutine (shot ());
 	}
-	IEnumerator woo(){
+	IEnumerator endatak(){
 		yield return new WaitForSeconds (waktu);
 		StopAllCoroutines ();
 	}

@@ -11,19 +11,19 @@ public class en_hp : MonoBehaviour {
 	public bool isboss;
 	public string gonex;
 	public float expdelay;
-	private bool onexlod=false;
+	private bool onexplod=false;
 	// Use this for initialization
 	void Start () {
 	explo.CreatePool();
 	}
 	void OnTriggerEnter2D(Collider2D other){
-		if(other.CompareTag("peluru") && !onexlod){
+		if(other.CompareTag("peluru") && !onexplod){
 			int pelurudmg=other.GetComponent<bulletmoving>().dmg;
 			other.Recycle();
 			hp-=pelurudmg;
 			if(hp<=0){
 				if(isboss){
-				onexlod=true;
+				onexplod=true;
 				List<Holoville.HOTween.Tweener> tweens=HOTween.GetTweenersByTarget(transform,true);
 				foreach(Tweener twn in tweens){twn.Kill ();}
 				StartCoroutine(exploding());
@@ -44,13 +44,13 @@ public class en_hp : MonoBehaviour {
 		p.y=Random.Range(cur.y-halfy,cur.y+halfy);
 		explo.Spawn (p);
 		yield return new WaitForSeconds(0.11f);
-		if(onexlod){ StartCoroutine(boom()); }
+		if(onexplod){ StartCoroutine(boom()); }
 	}
 	IEnumerator exploding(){
 		Scoring.add(score);
 		StartCoroutine(boom());
 		yield return new WaitForSeconds(expdelay);
-		onexlod=false;
+		onexplod=false;
 		StopAllCoroutines();
 		Destroy(gameObject);
 	}

@@ -10,14 +10,14 @@ public class en_shootmgr : MonoBehaviour {
 	
 	}
 	void atak(){
-		StartCoroutine (woo());
+		StartCoroutine (shootcycle());
 	}
-	IEnumerator woo(){
+	IEnumerator shootcycle(){
 		shooter[cur].attack();
 		yield return new WaitForSeconds(delays[cur]);
 		shooter[cur].stoop();
 		if(cur>=delays.Length-1){cur=0;}else{cur++;}
-		StartCoroutine (woo());
+		StartCoroutine (shootcycle());
 		
 	}
 	void del(){

@@ -10,7 +10,7 @@ public class hotween_move : MonoBehaviour
 		public HOPath mypath;
 		public float waktu;
 		public bool orienttopath=true;
-		private Vector3 lasp;
+		private Vector3 lastpos;
 		// Use this for initialization
 		void Start ()
 		{
@@ -22,7 +22,7 @@ public class hotween_move : MonoBehaviour
 		if (twn != null) {
 						twn.Restart ();
 				}
-		StartCoroutine(aa());
+		StartCoroutine(tracklastpos());
 		}
 	void des(){
 	this.Recycle<hotween_move>();}
@@ -34,10 +34,10 @@ public class hotween_move : MonoBehaviour
 		StopAllCoroutines();
 		}
 
-	IEnumerator aa(){
-		lasp=transform.position;
+	IEnumerator tracklastpos(){
+		lastpos=transform.position;
 		yield return new WaitForSeconds(0.14f);
-		StartCoroutine(aa());
+		StartCoroutine(tracklastpos());
 	}
 		// Update is called once per frame
 		void Update ()
@@ -46,7 +46,7 @@ public class hotween_move : MonoBehaviour
 		}
 	void getang(){
 		Vector3 cur=transform.position;
-		Vector3 dir=(cur-lasp);
+		Vector3 dir=(cur-lastpos);
 		dir.Normalize ();
 		float ang=Mathf.Atan2(dir.y,dir.x)*Mathf.Rad2Deg;
 		transform.rotation=Quaternion.Euler(new Vector3(0,0,ang));

@@ -10,19 +10,19 @@ public class lives_poin : MonoBehaviour {
 		for(int i=0;i<hp.jml;i++){
 		Vector3 pos=transform.position;
 		pos.x+=(prefab.renderer.bounds.size.x+0.12f)*i;
-		GameObject rola =Instantiate(prefab,pos,Quaternion.identity) as GameObject;
-		grup.Add(rola);}
+		GameObject icon =Instantiate(prefab,pos,Quaternion.identity) as GameObject;
+		grup.Add(icon);}
 	}
 	public void del(){
-		GameObject rola=grup[grup.Count-1] as GameObject;
-		Destroy(rola);
+		GameObject icon=grup[grup.Count-1] as GameObject;
+		Destroy(icon);
 		grup.RemoveAt(grup.Count-1);
 	}
 	public void ad(){
 		Vector3 pos=transform.position;
 		pos.x+=(prefab.renderer.bounds.size.x+0.12f)*grup.Count;
-		GameObject rola =Instantiate(prefab,pos,Quaternion.identity) as GameObject;
-		grup.Add(rola);
+		GameObject icon =Instantiate(prefab,pos,Quaternion.identity) as GameObject;
+		grup.Add(icon);
 	}
 	// Update is called once per frame
 	void Update () {
