@@ -70,8 +70,7 @@ public class movingplayer : MonoBehaviour {
 			if (Input.GetKey (KeyCode.UpArrow)) {
 				Vector3 ori = transform.position;
 				ori.y += speed * Time.deltaTime;
-				float yy = ori.y;
-				if (yy + half > top) {
+				if (ori.y + half > top) {
 					ori.y = top - half;
 				}
 				transform.position = ori;
@@ -81,8 +80,7 @@ public class movingplayer : MonoBehaviour {
 			if (Input.GetKey (KeyCode.DownArrow)) {
 				Vector3 ori = transform.position;
 				ori.y -= speed * Time.deltaTime;
-				float yy = ori.y;
-				if (yy - half < bottom) {
+				if (ori.y - half < bottom) {
 					ori.y = bottom + half;
 				}
 				transform.position = ori;			
@@ -90,8 +88,7 @@ public class movingplayer : MonoBehaviour {
 			if (Input.GetKey (KeyCode.LeftArrow)) {
 				Vector3 ori = transform.position;
 				ori.x -= speed * Time.deltaTime;
-				float yy = ori.x;
-				if (yy - half < left) {
+				if (ori.x - half < left) {
 					ori.x = left + half;
 				}
 				transform.position = ori;			
@@ -99,8 +96,7 @@ public class movingplayer : MonoBehaviour {
 			if (Input.GetKey (KeyCode.RightArrow)) {
 				Vector3 ori = transform.position;
 				ori.x += speed * Time.deltaTime;
-				float yy = ori.x;
-				if (yy + half > right) {
+				if (ori.x + half > right) {
 					ori.x = right - half;
 				}
 				transform.position = ori;

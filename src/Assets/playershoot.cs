@@ -52,7 +52,7 @@ public class playershoot : MonoBehaviour {
 
 	public float cekenergi()
 	{
-		return ((float)energy / (float)maxenergy);
+		return (float)energy / maxenergy;
 	}
 
 	void Update () {

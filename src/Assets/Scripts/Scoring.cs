@@ -51,11 +51,9 @@ public class Scoring : MonoBehaviour {
 			canpower=true;
 		}
 	     if(statscore==0){
-			TextMesh s=GetComponent<TextMesh>();
-			s.text=score.ToString("000000000");
+			GetComponent<TextMesh>().text=score.ToString("000000000");
 		}else{
-			TextMesh s=GetComponent<TextMesh>();
-			s.text=statscore.ToString("000000000");
+			GetComponent<TextMesh>().text=statscore.ToString("000000000");
 		}
 	}
 }

@@ -24,7 +24,7 @@ public class en_hp : MonoBehaviour {
 			if(hp<=0){
 				if(isboss){
 				onexplod=true;
-				List<Holoville.HOTween.Tweener> tweens=HOTween.GetTweenersByTarget(transform,true);
+				List<Tweener> tweens=HOTween.GetTweenersByTarget(transform,true);
 				foreach(Tweener twn in tweens){twn.Kill ();}
 				StartCoroutine(exploding());
 				}else{

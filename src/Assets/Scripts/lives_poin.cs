@@ -14,8 +14,7 @@ public class lives_poin : MonoBehaviour {
 		grup.Add(icon);}
 	}
 	public void del(){
-		GameObject icon=grup[grup.Count-1] as GameObject;
-		Destroy(icon);
+		Destroy(grup[grup.Count-1]);
 		grup.RemoveAt(grup.Count-1);
 	}
 	public void ad(){
